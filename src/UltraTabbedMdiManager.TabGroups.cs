@@ -232,7 +232,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 
 			if (null != this.mdiClient)
 			{
-				Rectangle area = new Rectangle(this.mdiClient.Location, this.mdiClient.ClientSize);
+				Rectangle area = this.mdiParent.RectangleToClient(this.mdiClient.RectangleToScreen(this.mdiClient.ClientRectangle));
 				MdiTabGroup maximizedTabGroup = this.isActiveTabGroupMaximized && null != this.activeTab ? this.activeTab.TabGroup : null;
 				this.TabGroupManager.Layout(this.TabGroups, area, maximizedTabGroup);
 
