@@ -26,6 +26,9 @@ namespace TabbedMdi.Tests
 				Assert.True(manager.Enabled);
 				Assert.Equal(FormBorderStyle.None, mdi.Children[0].FormBorderStyle);
 				Assert.Equal(mdi.Strip(tabGroup).Bottom, mdi.Parent.PointToClient(mdi.Children[0].PointToScreen(Point.Empty)).Y);
+
+				mdi.Children[0].Text = new string('W', 40);
+				Assert.Same(mdi.Tab(0), mdi.Strip(tabGroup).TabFromPoint(new Point(300, 8)));
 			}
 		}
 
