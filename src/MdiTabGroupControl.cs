@@ -38,11 +38,6 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 
 		#region Properties
 
-		/// <summary>
-		/// The group whose tabs the strip shows.
-		/// </summary>
-		public MdiTabGroup TabGroup { get { return this.tabGroup; } }
-
 		UIElement IUltraControlElement.MainUIElement { get { return this.controlUIElement; } }
 
 		private List<Rectangle> TabRects
