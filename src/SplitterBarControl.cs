@@ -615,6 +615,13 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 					this.EndDrag( true );
 				
 				DestroyCursor();
+
+				// Unhook from the appearance, which may be shared and outlive this control.
+				if ( this.appearanceHolder != null )
+				{
+					this.appearanceHolder.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+					this.appearanceHolder.Appearance = null;
+				}
 			}
 
 			base.Dispose( disposing );

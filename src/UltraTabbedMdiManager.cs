@@ -525,7 +525,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			{
 				for (int i = 0; i < this.menuItems.Length; i++)
 				{
-					if (this.menuItems[i].View == menuItem)
+					if (null != this.menuItems[i] && this.menuItems[i].View == menuItem)
 					{
 						return (MdiTabMenuItems)i;
 					}

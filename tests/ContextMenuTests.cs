@@ -46,6 +46,7 @@ namespace TabbedMdi.Tests
 			{
 				Assert.Equal(new[] { "Close", "Close All But This", "-", "New Horizontal Tab Group", "New Vertical Tab Group", "-", "Maximize" }, PopUp(mdi, mdi.Tab(0)));
 
+				Assert.Equal(MdiTabMenuItems.Close, mdi.Manager.GetMenuType(mdi.Manager.TabContextMenuManager.MenuItems[0].View));
 				Click(mdi, "Close");
 				Assert.True(mdi.Children[0].IsDisposed);
 				Assert.Equal(new[] { "Close", "-", "Maximize" }, PopUp(mdi, mdi.Tab(1)));

@@ -117,6 +117,13 @@ namespace TabbedMdi.Tests
 
 			bar.AddIntersection(new Rectangle(100, 40, 4, 200));
 			Assert.Equal(new Rectangle(10, 0, 4, 4), Assert.Single(bar.IntersectionList));
+
+			AppearanceBase shared = new AppearanceBase();
+			bar.Appearance = shared;
+			bar.Dispose();
+			changes.Clear();
+			shared.BackColor = Color.Blue;
+			Assert.Empty(changes);
 		}
 	}
 }
