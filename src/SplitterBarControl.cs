@@ -415,7 +415,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		private void DirtyChildElements()
 		{
             if ( this.controlUIElement != null )
-                ((UIElement)this.controlUIElement).DirtyChildElements( this.IsHandleCreated );
+                this.controlUIElement.DirtyChildElements( this.IsHandleCreated );
 		}
 
 		#endregion // Private Methods
@@ -513,11 +513,10 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 						? ultraControlMgr.AlphaBlendMode
 						: ultraControlBase.AlphaBlendMode;
 
-					UIElement controlElement = this.ControlUIElement as UIElement;
 					// Background erasing is requested only when the control is not
 					// double-buffered, because with OptimizedDoubleBuffer the buffer already
 					// covers the background.
-					controlElement.Draw( pe.Graphics, pe.ClipRectangle, 
+					this.ControlUIElement.Draw( pe.Graphics, pe.ClipRectangle, 
 						 !this.GetStyle( System.Windows.Forms.ControlStyles.OptimizedDoubleBuffer ), blendMode ); 
 
 				}

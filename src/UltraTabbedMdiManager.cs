@@ -697,7 +697,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				this.tabForContextMenu = tab;
 
 				MdiTabContextMenuEventArgs customEventArgs = new MdiTabContextMenuEventArgs(this, tab, this.TabContextMenuManager.ContextMenu, MdiTabContextMenu.Default);
-				this.InvokeEvent(TabbedMdiEventIds.InitializeContextMenu, (UltraEventArgs)customEventArgs);
+				this.InvokeEvent(TabbedMdiEventIds.InitializeContextMenu, customEventArgs);
 
 				if (customEventArgs.Cancel)
 				{
