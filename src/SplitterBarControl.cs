@@ -360,7 +360,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				// north-south cursor.
 				if (currentCursor == null)
 				{
-					System.Type thisType = typeof(UltraTabbedMdiManager);
+					System.Type managerType = typeof(UltraTabbedMdiManager);
 					string cursorName;
 
 					if (this.Orientation == System.Windows.Forms.Orientation.Vertical)
@@ -375,7 +375,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 					// The resource is looked up relative to the UltraTabbedMdiManager type's
 					// namespace, not this control's, so the .cur files must live beside that type
 					// in the assembly.
-					cursorStream = thisType.Assembly.GetManifestResourceStream(thisType, cursorName);
+					cursorStream = managerType.Assembly.GetManifestResourceStream(managerType, cursorName);
 					currentCursor = new System.Windows.Forms.Cursor(cursorStream);
 				}
 
